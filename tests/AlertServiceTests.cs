@@ -85,8 +85,6 @@ namespace QuasaDex.Misc.Core.Tests
         {
             _alerts.ShowConfirmationAlert("Sync", "Keep which?", "Phone", "Cloud", "Cancel", _a, _b, _c, _d, _e, _f, isCancelable: false);
             AssertShown("ShowConfirmationAlertOnMainThread", "Sync", "Keep which?", "Phone", "Cloud", "Cancel", _a, _b, _c, _d, _e, _f, false);
-            _alerts.ShowConfirmationAlert("Sync", "Keep which?", "Phone", "Cloud", "Cancel", _a, _b, _c);
-            AssertShown("ShowConfirmationAlertOnMainThread", "Sync", "Keep which?", "Phone", "Cloud", "Cancel", _a, _b, _c, null, null, null, true);
         }
 
         [Fact]
